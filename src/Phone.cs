@@ -184,6 +184,8 @@ public class Phone : MonoBehaviour
 				elevatorButton.collider.enabled = true;
 				actorAudioSource.clip = comeOn;
 				actorAudioSource.Play();
+				// said once, not restarted every frame
+				scriptPhase = 5;
 			}
 		}//end phase 4
 	} //end update
