@@ -7,8 +7,12 @@ using UnityEngine;
 
 public static class Host
 {
+	// How many of the sounds started were said already.
+	static int reported;
+
 	public static void Start(string level)
 	{
+		reported = 0;
 		Engine.build = Levels.Build;
 		Engine.Start(level);
 	}
@@ -50,8 +54,8 @@ public static class Host
 		string[] people = { "player", "girlCharacter", "dealer" };
 		string where = string.Join(" ", people.Where(p => Engine.Find(p) != null).Select(p => p + " " + Engine.Find(p).transform.position));
 		string drew = string.Join("; ", GUI.drawn.Select(d => string.Format(CultureInfo.InvariantCulture, "{0} at {1} alpha {2:0.##}", d.what, d.where, d.alpha)));
-		string heard = string.Join("; ", Engine.sounds.Distinct());
-		Engine.sounds.Clear();
+		string heard = string.Join("; ", Engine.sounds.Skip(reported).Distinct());
+		reported = Engine.sounds.Count;
 		return string.Format(CultureInfo.InvariantCulture, "t {0:0.00} {1} {2}\n  drew: {3}\n  heard: {4}{5}",
 			Time.time, Engine.level, where, drew, heard, Engine.quit ? "\n  the game quit" : "");
 	}
