@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Runs the opening sequence in phases: 0 ringing, 1 the call, 2 knocking at the door, 3 the girl
-/// speaks, 4 she walks to the elevator.
+/// speaks, 4 she walks to the elevator, 5 she waits there.
 /// </summary>
 public class Phone : MonoBehaviour 
 {
