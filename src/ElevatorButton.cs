@@ -105,7 +105,7 @@ public class ElevatorButton : MonoBehaviour {
 	void OnTriggerStay(Collider other)
 	{
 		//on 'E' press send the elevator up and open doors
-		if(Input.GetKeyDown(KeyCode.E) && !doorsOpen)
+		if(Input.GetKeyDown(KeyCode.E) && !openDoor && !doorsOpen)
 		{
 			//turn off phone ringing
 			phone.GetComponent<Phone>().enabled = false;

@@ -42,6 +42,12 @@ public class LightController : MonoBehaviour
 			Light lt = GetComponent<Light>();
 			lt.color = lightColor * StartFlicker();
 		}//end flicker if
+		else if(flickering)
+		{
+			// the flicker lasts one frame, then the colour comes back
+			flickering = false;
+			GetComponent<Light>().color = originalColor;
+		}
 		
 	} //end update()
 	

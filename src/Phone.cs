@@ -73,10 +73,10 @@ public class Phone : MonoBehaviour
 			player.GetComponentInChildren<AnimationController>().currentAnimation = "Idle";
 			//start the call at this time
 			if(Time.time - gameTimer > .5 &&
-			   Time.time - gameTimer < 1f)
+			   Time.time - gameTimer < 1f &&
+			   audio.clip != phoneconversation)
 			{
-				// The conversation replaces the pickup clip between 0.5 and 1 second after
-				// answering.
+				// The conversation replaces the pickup clip once, 0.5 seconds after answering.
 				audio.volume = 2.5f;
 				audio.clip = phoneconversation;
 				audio.Play();

@@ -58,7 +58,7 @@ public class PhoneTests
 		Assert.False(Find("player").GetComponent<CharacterController>().enabled);
 		Assert.Equal("Idle", Clip("player"));
 		Assert.Equal(1, Heard("phone: pickup"));
-		Assert.Equal("phoneconversation", Find("phone").audio.clip.name);
+		Assert.Equal(1, Heard("phone: phoneconversation"));
 		Play("wait 12.9");
 		Assert.Equal(0, Heard("phone: hangup"));
 		Play("wait 0.2");
@@ -150,8 +150,8 @@ public class ElevatorTests
 		GirlAtElevator();
 		Play("move player -23 0 18", "press E");
 		Assert.False(Find("phone").GetComponent<Phone>().enabled);
+		Play("wait 1", "press E", "wait 2.5");
 		Assert.Equal(1, Heard("elevatorButton: ding"));
-		Play("wait 3.5");
 		Assert.InRange(At("elevatorDoor0").x, -23.4f, -23.3f);
 		Assert.InRange(At("girlCharacter").z, 14.9f, 15);
 		Assert.False(Find("elevator").collider.enabled);
@@ -352,6 +352,8 @@ public class SceneryTests
 		float sine = Mathf.Sin(Time.time * 4 * 2 * Mathf.PI);
 		Assert.Equal(sine, light.color.r, 4);
 		Assert.Equal(sine, light.color.a, 4);
+		Play("wait 0.02");
+		Assert.Equal(1, light.color.r);
 	}
 
 	[Fact]
