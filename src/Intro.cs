@@ -24,9 +24,9 @@ public class Intro : MonoBehaviour
 	
 	void OnGUI() 
 	{
-		// Alpha drops by deltaTime/5 per OnGUI call, about five seconds to clear. OnGUI can run
-		// several times per frame, which shortens this.
-		fadeValue -= Mathf.Clamp01(Time.deltaTime/5);
+		// Alpha drops by deltaTime/5 per repaint, once a frame, about five seconds to clear.
+		if(Event.current.type == EventType.Repaint)
+			fadeValue -= Mathf.Clamp01(Time.deltaTime/5);
 		GUI.color = new Color(0, 0, 0, fadeValue);
 		GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), fade);
 	}

@@ -142,8 +142,9 @@ public class Prompts : MonoBehaviour
 		//ending text
 		if(ending)
 		{
-			// The splash fades in by deltaTime/7 per OnGUI call, roughly seven seconds.
-			fadeValue += Mathf.Clamp01(Time.deltaTime/7);
+			// The splash fades in by deltaTime/7 per repaint, once a frame, roughly seven seconds.
+			if(Event.current.type == EventType.Repaint)
+				fadeValue += Mathf.Clamp01(Time.deltaTime/7);
 			GUI.color = new Color(1, 1, 1, fadeValue);
 			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), splash);
 		}

@@ -21,8 +21,9 @@ public class Title : MonoBehaviour {
 		
 		if (start){
 			// Adds about 1/7 of the alpha per second, so the fade reaches only about 0.7 when the
-			// level loads at 5 seconds.
-			fadeValue += Mathf.Clamp01(Time.deltaTime / 7);
+			// level loads at 5 seconds. OnGUI runs several times a frame, so only the repaint adds.
+			if (Event.current.type == EventType.Repaint)
+				fadeValue += Mathf.Clamp01(Time.deltaTime / 7);
 			GUI.color = new Color(0, 0, 0, fadeValue);
 			GUI.DrawTexture (new Rect(0,0,Screen.width,Screen.height), fade);
 			if (Time.time - clickedStartTime > 5){

@@ -153,6 +153,15 @@ namespace UnityEngine
 		}
 	}
 
+	// The stand-in runs one OnGUI pass a frame: the repaint.
+	public enum EventType { Repaint }
+
+	public class Event
+	{
+		public static Event current = new Event();
+		public EventType type = EventType.Repaint;
+	}
+
 	public static class GUI
 	{
 		public static Color color = new Color(1, 1, 1, 1);
