@@ -39,8 +39,7 @@ public class LightController : MonoBehaviour
 			flickering = true;
 			timer = Time.time;
 			
-			Light lt = GetComponent<Light>();
-			lt.color = lightColor * StartFlicker();
+			GetComponent<Light>().color = lightColor * StartFlicker();
 		}//end flicker if
 		else if(flickering)
 		{
@@ -53,10 +52,8 @@ public class LightController : MonoBehaviour
 	
 	float StartFlicker()
 	{
-		float alpha = Time.time * lightFrequency;
 		// This gives a factor from -1 to 1. A lightFrequency of 4 runs four cycles per second.
-		float sin = (float)Mathf.Sin(alpha * 2.0f * Mathf.PI);
-		return sin;
+		return Mathf.Sin(Time.time * lightFrequency * 2.0f * Mathf.PI);
 	}
 	
 }
