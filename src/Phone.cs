@@ -22,7 +22,7 @@ public class Phone : MonoBehaviour
 	private AudioSource ambientAudioSource;
 
 	private float gameTimer;
-	private float gameTimer2;
+	private float knockTimer;
 
 	public GameObject trashmanager;
 
@@ -108,12 +108,12 @@ public class Phone : MonoBehaviour
 			{
 				actorController.Stop();
 				actorController.IdleLeft();
-				// The knock repeats every 5 seconds while she waits. gameTimer2 starts at 0, so
+				// The knock repeats every 5 seconds while she waits. knockTimer starts at 0, so
 				// the first knock plays at once.
-				if(Time.time - gameTimer2 > 5f)
+				if(Time.time - knockTimer > 5f)
 				{
 					door.GetComponents<AudioSource>()[0].Play();
-					gameTimer2 = Time.time;
+					knockTimer = Time.time;
 				}
 			}
 		
