@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Pressing E opens the upper doors. The girl then walks out, and the doors close once she and the
-/// player are both clear.
+/// Pressing E opens the upper doors. The girl then walks in, and the doors close once she and the
+/// player are both inside the car.
 /// </summary>
 public class ElevatorButton : MonoBehaviour {
 
@@ -19,8 +19,8 @@ public class ElevatorButton : MonoBehaviour {
 
 	public GameObject gui;
 
-	private float doorX;
-	private float rightdoorX;
+	private float leftDoorX;
+	private float rightDoorX;
 
 	// Use this for initialization
 	void Awake () 
@@ -35,7 +35,7 @@ public class ElevatorButton : MonoBehaviour {
 		{
 			// The doors open 2.25 units at 1 unit per second. Then doorsOpen takes over and
 			// openDoor is cleared.
-			if(elevatorDoors[0].transform.position.x < doorX + 2.25)
+			if(elevatorDoors[0].transform.position.x < leftDoorX + 2.25)
 			{
 				elevatorDoors[0].transform.position += new Vector3(1f*Time.deltaTime, 0, 0);
 				elevatorDoors[1].transform.position += new Vector3(-1f*Time.deltaTime, 0, 0);
@@ -58,7 +58,7 @@ public class ElevatorButton : MonoBehaviour {
 			}
 			
 			// The girl stops at z 15 or less. The doors close only once the player is also at z 16
-			// or less, outside the car.
+			// or less, inside the car.
 			if(girlCharacter.transform.position.z <= 15 && afterElevator.GetComponent<AfterElevator>().scriptPhase == 0)
 			{
 				girlCharacter.GetComponent<ActorController>().Stop();
@@ -68,16 +68,16 @@ public class ElevatorButton : MonoBehaviour {
 				if(player.transform.position.z <= 16)
 				{
 					//move doors closed
-					if(elevatorDoors[0].transform.position.x > doorX)
+					if(elevatorDoors[0].transform.position.x > leftDoorX)
 					{
 						elevatorDoors[0].transform.position -= new Vector3(1f*Time.deltaTime, 0, 0);
 						elevatorDoors[1].transform.position -= new Vector3(-1f*Time.deltaTime, 0, 0);
 					}
 					
-					if(elevatorDoors[0].transform.position.x <= doorX)
+					if(elevatorDoors[0].transform.position.x <= leftDoorX)
 					{
-						elevatorDoors[0].transform.position = new Vector3(doorX, elevatorDoors[0].transform.position.y, elevatorDoors[0].transform.position.z);
-						elevatorDoors[1].transform.position = new Vector3(rightdoorX, elevatorDoors[1].transform.position.y, elevatorDoors[1].transform.position.z);
+						elevatorDoors[0].transform.position = new Vector3(leftDoorX, elevatorDoors[0].transform.position.y, elevatorDoors[0].transform.position.z);
+						elevatorDoors[1].transform.position = new Vector3(rightDoorX, elevatorDoors[1].transform.position.y, elevatorDoors[1].transform.position.z);
 						// This re-enables the collider that was switched off on the button press.
 						// Disabling this script then stops Update entirely.
 						elevator.collider.enabled = true;
@@ -111,8 +111,8 @@ public class ElevatorButton : MonoBehaviour {
 			phone.GetComponent<Phone>().enabled = false;
 			// Both the open limit and the final closed snap position are measured from these
 			// recorded start positions.
-			doorX = elevatorDoors[0].transform.position.x;
-			rightdoorX = elevatorDoors[1].transform.position.x;
+			leftDoorX = elevatorDoors[0].transform.position.x;
+			rightDoorX = elevatorDoors[1].transform.position.x;
 			openDoor = true;
 			// The collider stays off until the doors have fully closed again.
 			elevator.collider.enabled = false;
