@@ -349,7 +349,7 @@ public class SceneryTests
 		Level();
 		Light light = Find("light").GetComponent<Light>();
 		Until(() => light.color.r != 1);
-		float sine = Mathf.Sin(Time.time * 4 * 2 * Mathf.PI);
+		float sine = Mathf.Sin(Time.time * Find("light").GetComponent<LightController>().lightFrequency * 2 * Mathf.PI);
 		Assert.Equal(sine, light.color.r, 4);
 		Assert.Equal(sine, light.color.a, 4);
 		Play("wait 0.02");
